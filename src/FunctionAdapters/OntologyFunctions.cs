@@ -190,6 +190,11 @@ namespace FunctionAdapters
             {
             }
 
+            public override string Invoke(Value v)
+            {
+                return ((IISAPrintable)v).PrintCompact();
+            }
+
             internal static readonly ValueIdentitySelector Instance = new ValueIdentitySelector();
         }
 

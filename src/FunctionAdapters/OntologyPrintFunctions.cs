@@ -89,6 +89,11 @@ namespace FunctionAdapters
             {
             }
 
+            public override string Invoke(Value v)
+            {
+                return ((IISAPrintable)v).PrintCompact();
+            }
+
             internal static readonly ValueIdentityAccessor Instance = new ValueIdentityAccessor();
         }
 
