@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using ISADotNet;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
