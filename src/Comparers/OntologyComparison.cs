@@ -104,7 +104,7 @@ namespace Comparers
             {
                 return versionResult;
             }
-            return @this.Comments.CompareTo((object)obj.Comments, comparer);
+            return @this.Comments.CompareTo(obj.Comments, comparer);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Comparers
             {
                 return versionResult;
             }
-            return @this.Comments.CompareTo((object)objTemp.Comments, comp);
+            return @this.Comments.CompareTo(objTemp.Comments, comp);
         }
     }
 }

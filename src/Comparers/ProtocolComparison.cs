@@ -30,17 +30,17 @@ namespace Comparers
             {
                 return versionResult;
             }
-            int parametersResult = @this.Parameters.CompareTo((object)obj.Parameters, comparer);
+            int parametersResult = @this.Parameters.CompareTo(obj.Parameters, comparer);
             if (parametersResult != 0)
             {
                 return parametersResult;
             }
-            int componentsResult = @this.Components.CompareTo((object)obj.Components, comparer);
+            int componentsResult = @this.Components.CompareTo(obj.Components, comparer);
             if (componentsResult != 0)
             {
                 return componentsResult;
             }
-            return @this.Comments.CompareTo((object)obj.Comments, comparer);
+            return @this.Comments.CompareTo(obj.Comments, comparer);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Comparers
             {
                 return nameResult;
             }
-            int typeResult = @this.ProtocolType.CompareTo((object)obj.ProtocolType, comparer);
+            int typeResult = @this.ProtocolType.CompareTo(obj.ProtocolType, comparer);
             if (typeResult != 0)
             {
                 return typeResult;
@@ -96,17 +96,17 @@ namespace Comparers
             {
                 return versionResult;
             }
-            int parametersResult = @this.Parameters.CompareTo((object)objTemp.Parameters, comp);
+            int parametersResult = @this.Parameters.CompareTo(objTemp.Parameters, comp);
             if (parametersResult != 0)
             {
                 return parametersResult;
             }
-            int componentsResult = @this.Components.CompareTo((object)objTemp.Components, comp);
+            int componentsResult = @this.Components.CompareTo(objTemp.Components, comp);
             if (componentsResult != 0)
             {
                 return componentsResult;
             }
-            return @this.Comments.CompareTo((object)objTemp.Comments, comp);
+            return @this.Comments.CompareTo(objTemp.Comments, comp);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Comparers
                 {
                     return nameResult;
                 }
-                int typeResult = @this.ProtocolType.CompareTo((object)objTemp.ProtocolType, comp);
+                int typeResult = @this.ProtocolType.CompareTo(objTemp.ProtocolType, comp);
                 if (typeResult != 0)
                 {
                     return typeResult;
@@ -177,13 +177,13 @@ namespace Comparers
         /// </summary>
         internal static bool ProtocolEqualsWithComparer(Protocol @this, Protocol that, IEqualityComparer comp, Unit unitVar)
         {
-            return @this.ProtocolType.Equals((object)that.ProtocolType, comp)
+            return @this.ProtocolType.Equals(that.ProtocolType, comp)
                 && string.Equals(@this.Description, that.Description)
                 && string.Equals(@this.URI, that.URI)
                 && string.Equals(@this.Version, that.Version)
-                && @this.Parameters.Equals((object)that.Parameters, comp)
-                && @this.Components.Equals((object)that.Components, comp)
-                && @this.Comments.Equals((object)that.Comments, comp);
+                && @this.Parameters.Equals(that.Parameters, comp)
+                && @this.Components.Equals(that.Components, comp)
+                && @this.Comments.Equals(that.Comments, comp);
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace Comparers
             // Any case that is not Int, Float or Name is read as Ontology.
             OntologyAnnotation thisOntology = ((Value.Ontology)@this).Item;
             OntologyAnnotation objOntology = ((Value.Ontology)obj).Item;
-            return thisOntology.CompareTo((object)objOntology, comparer);
+            return thisOntology.CompareTo(objOntology, comparer);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace Comparers
             }
             OntologyAnnotation thisOntology = ((Value.Ontology)@this).Item;
             OntologyAnnotation objOntology = ((Value.Ontology)objTemp).Item;
-            return thisOntology.CompareTo((object)objOntology, comp);
+            return thisOntology.CompareTo(objOntology, comp);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ISADotNet
     {
         public int CompareTo(object obj)
         {
-            return this.ParameterName.CompareTo((object)((ProtocolParameter)obj).ParameterName, LanguagePrimitives.GenericComparer);
+            return this.ParameterName.CompareTo(((ProtocolParameter)obj).ParameterName, LanguagePrimitives.GenericComparer);
         }
     }
 
