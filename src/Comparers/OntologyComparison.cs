@@ -111,29 +111,29 @@ namespace Comparers
         /// Same order as CompareOntologySourceReferences, but the caller's comparer is used for
         /// Comments.
         /// </summary>
-        internal static int CompareOntologySourceReferencesWithComparer(IComparer comp, OntologySourceReference @this, OntologySourceReference objTemp, Unit unitVar)
+        internal static int CompareOntologySourceReferencesWithComparer(IComparer comp, OntologySourceReference @this, OntologySourceReference other, Unit unitVar)
         {
-            int descriptionResult = string.CompareOrdinal(@this.Description, objTemp.Description);
+            int descriptionResult = string.CompareOrdinal(@this.Description, other.Description);
             if (descriptionResult != 0)
             {
                 return descriptionResult;
             }
-            int fileResult = string.CompareOrdinal(@this.File, objTemp.File);
+            int fileResult = string.CompareOrdinal(@this.File, other.File);
             if (fileResult != 0)
             {
                 return fileResult;
             }
-            int nameResult = string.CompareOrdinal(@this.Name, objTemp.Name);
+            int nameResult = string.CompareOrdinal(@this.Name, other.Name);
             if (nameResult != 0)
             {
                 return nameResult;
             }
-            int versionResult = string.CompareOrdinal(@this.Version, objTemp.Version);
+            int versionResult = string.CompareOrdinal(@this.Version, other.Version);
             if (versionResult != 0)
             {
                 return versionResult;
             }
-            return @this.Comments.CompareTo(objTemp.Comments, comp);
+            return @this.Comments.CompareTo(other.Comments, comp);
         }
     }
 }

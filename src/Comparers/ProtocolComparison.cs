@@ -84,61 +84,61 @@ namespace Comparers
         /// Tail of the ordering in CompareProtocolNullable, from URI onward, using the caller's
         /// comparer for the list fields.
         /// </summary>
-        internal static int CompareProtocolWithComparer(IComparer comp, Protocol @this, Protocol objTemp, Unit unitVar)
+        internal static int CompareProtocolWithComparer(IComparer comp, Protocol @this, Protocol other, Unit unitVar)
         {
-            int uriResult = string.CompareOrdinal(@this.URI, objTemp.URI);
+            int uriResult = string.CompareOrdinal(@this.URI, other.URI);
             if (uriResult != 0)
             {
                 return uriResult;
             }
-            int versionResult = string.CompareOrdinal(@this.Version, objTemp.Version);
+            int versionResult = string.CompareOrdinal(@this.Version, other.Version);
             if (versionResult != 0)
             {
                 return versionResult;
             }
-            int parametersResult = @this.Parameters.CompareTo(objTemp.Parameters, comp);
+            int parametersResult = @this.Parameters.CompareTo(other.Parameters, comp);
             if (parametersResult != 0)
             {
                 return parametersResult;
             }
-            int componentsResult = @this.Components.CompareTo(objTemp.Components, comp);
+            int componentsResult = @this.Components.CompareTo(other.Components, comp);
             if (componentsResult != 0)
             {
                 return componentsResult;
             }
-            return @this.Comments.CompareTo(objTemp.Comments, comp);
+            return @this.Comments.CompareTo(other.Comments, comp);
         }
 
         /// <summary>
         /// Full ordering: ID, Name, ProtocolType and Description here, then the fields from URI
         /// onward. A null obj always sorts this record after it and returns 1. When obj is
-        /// non-null, objTemp is read as the same record.
+        /// non-null, other is read as the same record.
         /// </summary>
-        internal static int CompareProtocolNullable(IComparer comp, Protocol @this, object obj, Protocol objTemp, Unit unitVar)
+        internal static int CompareProtocolNullable(IComparer comp, Protocol @this, object obj, Protocol other, Unit unitVar)
         {
             if (obj != null)
             {
-                int idResult = string.CompareOrdinal(@this.ID, objTemp.ID);
+                int idResult = string.CompareOrdinal(@this.ID, other.ID);
                 if (idResult != 0)
                 {
                     return idResult;
                 }
-                int nameResult = string.CompareOrdinal(@this.Name, objTemp.Name);
+                int nameResult = string.CompareOrdinal(@this.Name, other.Name);
                 if (nameResult != 0)
                 {
                     return nameResult;
                 }
-                int typeResult = @this.ProtocolType.CompareTo(objTemp.ProtocolType, comp);
+                int typeResult = @this.ProtocolType.CompareTo(other.ProtocolType, comp);
                 if (typeResult != 0)
                 {
                     return typeResult;
                 }
-                int descriptionResult = string.CompareOrdinal(@this.Description, objTemp.Description);
+                int descriptionResult = string.CompareOrdinal(@this.Description, other.Description);
                 if (descriptionResult != 0)
                 {
                     return descriptionResult;
                 }
-                return CompareProtocolWithComparer(comp, @this, objTemp, null);
+                return CompareProtocolWithComparer(comp, @this, other, null);
             }
             return 1;
         }

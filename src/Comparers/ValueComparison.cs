@@ -67,10 +67,10 @@ namespace Comparers
         /// Same ordering as CompareValues, except that NaN and ontology items use the caller's
         /// comparer.
         /// </summary>
-        internal static int CompareValuesWithComparer(IComparer comp, Value @this, Value objTemp, Unit unitVar)
+        internal static int CompareValuesWithComparer(IComparer comp, Value @this, Value other, Unit unitVar)
         {
             int thisTag = @this.Tag;
-            int objTag = objTemp.Tag;
+            int objTag = other.Tag;
             if (thisTag != objTag)
             {
                 return thisTag - objTag;
@@ -78,7 +78,7 @@ namespace Comparers
             if (@this is Value.Int thisInt)
             {
                 int left = thisInt.Item;
-                int right = ((Value.Int)objTemp).Item;
+                int right = ((Value.Int)other).Item;
                 if (left < right)
                 {
                     return -1;
@@ -88,7 +88,7 @@ namespace Comparers
             if (@this is Value.Float thisFloat)
             {
                 double left = thisFloat.Item;
-                double right = ((Value.Float)objTemp).Item;
+                double right = ((Value.Float)other).Item;
                 if (left < right)
                 {
                     return -1;
@@ -105,10 +105,10 @@ namespace Comparers
             }
             if (@this is Value.Name thisName)
             {
-                return string.CompareOrdinal(thisName.Item, ((Value.Name)objTemp).Item);
+                return string.CompareOrdinal(thisName.Item, ((Value.Name)other).Item);
             }
             OntologyAnnotation thisOntology = ((Value.Ontology)@this).Item;
-            OntologyAnnotation objOntology = ((Value.Ontology)objTemp).Item;
+            OntologyAnnotation objOntology = ((Value.Ontology)other).Item;
             return thisOntology.CompareTo(objOntology, comp);
         }
     }

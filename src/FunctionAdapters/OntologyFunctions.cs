@@ -142,9 +142,9 @@ namespace FunctionAdapters
             {
             }
 
-            public override string Invoke(MaterialAttribute oa)
+            public override string Invoke(MaterialAttribute attribute)
             {
-                return oa.GetName;
+                return attribute.GetName;
             }
 
             internal static readonly MaterialAttributeNameSelector Instance = new MaterialAttributeNameSelector();
@@ -158,9 +158,9 @@ namespace FunctionAdapters
             {
             }
 
-            public override string Invoke(MaterialAttribute oa)
+            public override string Invoke(MaterialAttribute attribute)
             {
-                return oa.GetName;
+                return attribute.GetName;
             }
 
             internal static readonly MaterialAttributeNameAccessor Instance = new MaterialAttributeNameAccessor();
@@ -174,9 +174,9 @@ namespace FunctionAdapters
             {
             }
 
-            public override string Invoke(MaterialAttribute oa)
+            public override string Invoke(MaterialAttribute attribute)
             {
-                return oa.GetNameWithNumber;
+                return attribute.GetNameWithNumber;
             }
 
             internal static readonly MaterialAttributeNumberedNameSelector Instance = new MaterialAttributeNumberedNameSelector();
@@ -259,9 +259,9 @@ namespace FunctionAdapters
             {
             }
 
-            public override string Invoke(MaterialAttribute f)
+            public override string Invoke(MaterialAttribute attribute)
             {
-                return f.NameText;
+                return attribute.NameText;
             }
 
             internal static readonly MaterialAttributeTextSelector Instance = new MaterialAttributeTextSelector();

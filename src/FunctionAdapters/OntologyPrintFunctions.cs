@@ -202,9 +202,9 @@ namespace FunctionAdapters
             {
             }
 
-            public override string Invoke(Factor oa)
+            public override string Invoke(Factor factor)
             {
-                return oa.GetNameWithNumber;
+                return factor.GetNameWithNumber;
             }
 
             internal static readonly FactorNumberedNameSelector Instance = new FactorNumberedNameSelector();
@@ -218,9 +218,9 @@ namespace FunctionAdapters
             {
             }
 
-            public override string Invoke(Factor f)
+            public override string Invoke(Factor factor)
             {
-                return OptionModule.DefaultValue<string>("", f.nr);
+                return OptionModule.DefaultValue<string>("", factor.nr);
             }
 
             internal static readonly FactorNameFallbackSelector Instance = new FactorNameFallbackSelector();
