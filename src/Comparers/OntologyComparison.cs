@@ -24,7 +24,6 @@ namespace Comparers
                     // The sign is the result. Int against Text gives 2 - 0 = 2.
                     return thisTag - objTag;
                 }
-                IComparer comparer = LanguagePrimitives.GenericComparer;
                 if (@this is AnnotationValue.Float thisFloat)
                 {
                     double left = thisFloat.Item;
@@ -43,7 +42,7 @@ namespace Comparers
                     {
                         return 0;
                     }
-                    return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(comparer, left, right);
+                    return LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<double>(LanguagePrimitives.GenericComparer, left, right);
                 }
                 if (@this is AnnotationValue.Int thisInt)
                 {
@@ -83,7 +82,6 @@ namespace Comparers
         /// </summary>
         internal static int CompareOntologySourceReferences(OntologySourceReference @this, OntologySourceReference obj, Unit unitVar)
         {
-            IComparer comparer = LanguagePrimitives.GenericComparer;
             int descriptionResult = string.CompareOrdinal(@this.Description, obj.Description);
             if (descriptionResult != 0)
             {
@@ -104,7 +102,7 @@ namespace Comparers
             {
                 return versionResult;
             }
-            return @this.Comments.CompareTo(obj.Comments, comparer);
+            return @this.Comments.CompareTo(obj.Comments, LanguagePrimitives.GenericComparer);
         }
 
         /// <summary>

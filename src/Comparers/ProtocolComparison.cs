@@ -53,13 +53,12 @@ namespace Comparers
             {
                 return n;
             }
-            IComparer comparer = LanguagePrimitives.GenericComparer;
             int nameResult = string.CompareOrdinal(@this.Name, obj.Name);
             if (nameResult != 0)
             {
                 return nameResult;
             }
-            int typeResult = @this.ProtocolType.CompareTo(obj.ProtocolType, comparer);
+            int typeResult = @this.ProtocolType.CompareTo(obj.ProtocolType, LanguagePrimitives.GenericComparer);
             if (typeResult != 0)
             {
                 return typeResult;

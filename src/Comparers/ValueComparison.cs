@@ -58,9 +58,7 @@ namespace Comparers
                 return string.CompareOrdinal(thisName.Item, ((Value.Name)obj).Item);
             }
             // Any case that is not Int, Float or Name is read as Ontology.
-            OntologyAnnotation thisOntology = ((Value.Ontology)@this).Item;
-            OntologyAnnotation objOntology = ((Value.Ontology)obj).Item;
-            return thisOntology.CompareTo(objOntology, comparer);
+            return ((Value.Ontology)@this).Item.CompareTo(((Value.Ontology)obj).Item, comparer);
         }
 
         /// <summary>
@@ -107,9 +105,7 @@ namespace Comparers
             {
                 return string.CompareOrdinal(thisName.Item, ((Value.Name)other).Item);
             }
-            OntologyAnnotation thisOntology = ((Value.Ontology)@this).Item;
-            OntologyAnnotation objOntology = ((Value.Ontology)other).Item;
-            return thisOntology.CompareTo(objOntology, comp);
+            return ((Value.Ontology)@this).Item.CompareTo(((Value.Ontology)other).Item, comp);
         }
     }
 }

@@ -58,10 +58,9 @@ namespace FunctionAdapters
             /// </summary>
             public override FSharpFunc<string, string> Invoke(string arg10)
             {
-                FSharpFunc<string, string> arg20 = this.InnerFunction.Invoke(arg10);
                 // A fresh wrapper is made on every call, so two calls with the same first argument
                 // yield distinct function objects.
-                return new StringClosureWrapper(arg20);
+                return new StringClosureWrapper(this.InnerFunction.Invoke(arg10));
             }
         }
 
@@ -103,8 +102,7 @@ namespace FunctionAdapters
 
             public override FSharpFunc<int, string> Invoke(string arg10)
             {
-                FSharpFunc<int, string> arg20 = this.InnerFunction.Invoke(arg10);
-                return new CurriedFunctions.IntClosureWrapper(arg20);
+                return new IntClosureWrapper(this.InnerFunction.Invoke(arg10));
             }
         }
 
@@ -146,8 +144,7 @@ namespace FunctionAdapters
 
             public override FSharpFunc<int, string> Invoke(int arg20)
             {
-                FSharpFunc<int, string> arg30 = this.InnerFunction.Invoke(arg20);
-                return new CurriedFunctions.IntToStringWrapper(arg30);
+                return new IntToStringWrapper(this.InnerFunction.Invoke(arg20));
             }
         }
 
@@ -173,8 +170,7 @@ namespace FunctionAdapters
             /// </summary>
             public override FSharpFunc<int, FSharpFunc<int, string>> Invoke(string arg10)
             {
-                FSharpFunc<int, FSharpFunc<int, string>> arg20 = this.InnerFunction.Invoke(arg10);
-                return new CurriedFunctions.IntCurriedWrapper(arg20);
+                return new IntCurriedWrapper(this.InnerFunction.Invoke(arg10));
             }
         }
     }

@@ -246,8 +246,7 @@ namespace FunctionAdapters
 
             public override FSharpFunc<string, string> Invoke(string arg10)
             {
-                FSharpFunc<string, string> arg20 = this.InnerFunction.Invoke(arg10);
-                return new StringIdentityWrapper(arg20);
+                return new StringIdentityWrapper(this.InnerFunction.Invoke(arg10));
             }
         }
 
@@ -311,10 +310,9 @@ namespace FunctionAdapters
                 // result is "5 mg".
                 if (unit != null)
                 {
-                    FSharpOption<string> value = unit;
                     // Exactly one space separates value and unit. A Some holding an empty string
                     // still adds the space, giving "5 ".
-                    return text + " " + value.Value;
+                    return text + " " + unit.Value;
                 }
                 return text;
             }
@@ -355,8 +353,7 @@ namespace FunctionAdapters
 
             public override FSharpFunc<int, string> Invoke(string arg20)
             {
-                FSharpFunc<int, string> arg30 = this.InnerFunction.Invoke(arg20);
-                return new IntIdentityWrapper(arg30);
+                return new IntIdentityWrapper(this.InnerFunction.Invoke(arg20));
             }
         }
 
@@ -378,8 +375,7 @@ namespace FunctionAdapters
 
             public override FSharpFunc<string, FSharpFunc<int, string>> Invoke(string arg10)
             {
-                FSharpFunc<string, FSharpFunc<int, string>> arg20 = this.InnerFunction.Invoke(arg10);
-                return new StringIntWrapper(arg20);
+                return new StringIntWrapper(this.InnerFunction.Invoke(arg10));
             }
         }
 
@@ -418,8 +414,7 @@ namespace FunctionAdapters
 
             public override FSharpFunc<int, string> Invoke(string arg10)
             {
-                FSharpFunc<int, string> arg20 = this.InnerFunction.Invoke(arg10);
-                return new IntPassthroughWrapper(arg20);
+                return new IntPassthroughWrapper(this.InnerFunction.Invoke(arg10));
             }
         }
     }

@@ -149,8 +149,7 @@ namespace FunctionAdapters
 
             public override FSharpFunc<string, string> Invoke(string arg10)
             {
-                FSharpFunc<string, string> arg20 = this.InnerFunction.Invoke(arg10);
-                return new StringClosureAdapter(arg20);
+                return new StringClosureAdapter(this.InnerFunction.Invoke(arg10));
             }
         }
 
@@ -265,8 +264,7 @@ namespace FunctionAdapters
                 // mg"; None gives "5".
                 if (unit != null)
                 {
-                    FSharpOption<string> value = unit;
-                    return text + " " + value.Value;
+                    return text + " " + unit.Value;
                 }
                 return text;
             }
