@@ -183,7 +183,7 @@ namespace FunctionAdapters
         }
 
         [Serializable]
-        internal sealed partial class ValueIdentitySelector : FSharpFunc<Value, string>
+        internal sealed class ValueIdentitySelector : FSharpFunc<Value, string>
         {
             [DebuggerNonUserCode]
             internal ValueIdentitySelector()

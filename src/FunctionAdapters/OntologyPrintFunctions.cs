@@ -82,7 +82,7 @@ namespace FunctionAdapters
         }
 
         [Serializable]
-        internal sealed partial class ValueIdentityAccessor : FSharpFunc<Value, string>
+        internal sealed class ValueIdentityAccessor : FSharpFunc<Value, string>
         {
             [DebuggerNonUserCode]
             internal ValueIdentityAccessor()
